@@ -34,11 +34,11 @@ public class GameOverDirector : MonoBehaviour
             ToTitle.GetComponent<Text>().enabled = true;
             Icon1.GetComponent<SpriteRenderer>().enabled = true;
             Icon2.GetComponent<SpriteRenderer>().enabled = true;
-            // i is never reset and the arrays hold 50 entries, so the 51st game over goes past the
-            // end of the arrays.
+            // After the last of the 50 slots i goes back to the first, so the records hold the
+            // last 50 runs.
             BIGDATA.SCORE[i] = DEFINE.GAME_COUNTER/4;
             BIGDATA.AREA[i] = DEFINE.AREA;
-            i += 1;
+            i = (i + 1) % BIGDATA.SCORE.Length;
             start = true;
         }
         else if(DEFINE.HIT == false)

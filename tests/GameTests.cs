@@ -205,4 +205,19 @@ public class GameTests
         Assert.True(clock.Elapsed.TotalSeconds >= 62 / 30.0);
         Assert.InRange(int.Parse(Regex.Match(frames[61], @"FPS：(\d+)").Groups[1].Value), 1, 30);
     }
+
+    [Fact]
+    public void TheFiftyFirstGameOverTakesTheFirstSlotAndRetryStillStarts()
+    {
+        StartPlay();
+        for (int run = 1; run <= 51; run++)
+        {
+            DEFINE.GAME_COUNTER = run * 4 - 1;
+            Hit();
+            Play("Return");
+        }
+        Assert.Equal(51, BIGDATA.SCORE[0]);
+        Assert.Equal(2, BIGDATA.SCORE[1]);
+        Assert.Contains("Chara(-200,-50,0) \"スコア：0\"", Play("")[0]);
+    }
 }
