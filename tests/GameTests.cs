@@ -51,11 +51,10 @@ public class GameTests
         return float.Parse(Regex.Match(frame, @"Chara\(-?[\d.]+,(-?[\d.]+),").Groups[1].Value);
     }
 
-    static GameObject Spawn(int prefab, float x, float y)
+    static void Spawn(int prefab, float x, float y)
     {
         GameObject block = UnityEngine.Object.Instantiate(GameObject.Find("GameDirector").GetComponent<GameDirector>().BlockPrefab[prefab]) as GameObject;
         block.transform.position = new Vector3(x, y, 0.0f);
-        return block;
     }
 
     /// <summary>
