@@ -83,7 +83,7 @@ public class GameDirector : MonoBehaviour {
                 // compete for one timer.
                 RandSpanGenerate(-50.0f, 200.0f, 300.0f, BlockPrefab[1]);
 
-                RandPosGenerat3(50.0f, -50.0f , 25.0f , BlockPrefab[2]);
+                RandPosGenerate3(50.0f, -50.0f , 25.0f , BlockPrefab[2]);
                 RandSpanGenerate(-50.0f, 200.0f, 300.0f, BlockPrefab[2]);
                 DEFINE.AREA = 7;
             }
@@ -118,7 +118,7 @@ public class GameDirector : MonoBehaviour {
         }
     }
 
-    void RandPosGenerat3(float uy, float dy, float span, GameObject prefab)
+    void RandPosGenerate3(float uy, float dy, float span, GameObject prefab)
     {
         timer[3] += 1;
         if (timer[3] > span)
