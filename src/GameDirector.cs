@@ -101,7 +101,7 @@ public class GameDirector : MonoBehaviour {
         timer[0] += 1;
         if (timer[0] > span)
         {
-            go = Instantiate(prefab) as GameObject;
+            go = Instantiate(prefab);
             go.transform.position = new Vector3(350.0f , Random.Range(dy,uy), 0.0f);
             timer[0] = 0.0f;
         }
@@ -112,7 +112,7 @@ public class GameDirector : MonoBehaviour {
         timer[2] += 1;
         if (timer[2] > span)
         {
-            go = Instantiate(prefab) as GameObject;
+            go = Instantiate(prefab);
             go.transform.position = new Vector3(350.0f, Random.Range(dy, uy), 0.0f);
             timer[2] = 0.0f;
         }
@@ -123,7 +123,7 @@ public class GameDirector : MonoBehaviour {
         timer[3] += 1;
         if (timer[3] > span)
         {
-            go = Instantiate(prefab) as GameObject;
+            go = Instantiate(prefab);
             go.transform.position = new Vector3(350.0f, Random.Range(dy, uy), 0.0f);
             timer[3] = 0.0f;
         }
@@ -139,7 +139,7 @@ public class GameDirector : MonoBehaviour {
         span = Random.Range(d_span, u_span);
         if (timer[1] > span)
         {
-            go = Instantiate(prefab) as GameObject;
+            go = Instantiate(prefab);
             go.transform.position = new Vector3(350.0f , y , 0.0f);
             timer[1] = 0.0f;
         }

@@ -53,7 +53,7 @@ public class GameTests
 
     static void Spawn(int prefab, float x, float y)
     {
-        GameObject block = UnityEngine.Object.Instantiate(GameObject.Find("GameDirector").GetComponent<GameDirector>().BlockPrefab[prefab]) as GameObject;
+        GameObject block = UnityEngine.Object.Instantiate(GameObject.Find("GameDirector").GetComponent<GameDirector>().BlockPrefab[prefab]);
         block.transform.position = new Vector3(x, y, 0.0f);
     }
 

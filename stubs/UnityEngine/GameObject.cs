@@ -10,9 +10,9 @@ namespace UnityEngine
         /// <summary>
         /// A copy of the object with copies of its components, placed in the running scene.
         /// </summary>
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = original as GameObject;
             GameObject copy = new GameObject(source.name);
             copy.components.Clear();
             foreach (Component component in source.components)
@@ -21,7 +21,7 @@ namespace UnityEngine
             }
             copy.transform = copy.GetComponent<Transform>();
             Application.scene.Add(copy);
-            return copy;
+            return copy as T;
         }
 
         /// <summary>
