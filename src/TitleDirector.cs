@@ -18,7 +18,7 @@ public class TitleDirector : MonoBehaviour
 
     public GameObject func;
 
-    private int temp;
+    private int time;
 
     // Use this for initialization
     void Start()
@@ -47,7 +47,7 @@ public class TitleDirector : MonoBehaviour
 
         if (DEFINE.TITLE_COUNTER == 1)
         {
-            temp += 1;
+            time += 1;
             // Cursor positions are y -16 and -40, 24 apart; exact float checks depend on the
             // 24-unit steps.
             if (Input.GetKeyDown(KeyCode.DownArrow) && Icon3.transform.position.y != -40.0f)
@@ -66,9 +66,9 @@ public class TitleDirector : MonoBehaviour
             {
                 if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.Return))
                 {
-                    // temp must pass 6 frames, so the key press that chose Title on the game-over
+                    // time must pass 6 frames, so the key press that chose Title on the game-over
                     // screen does not also start the next game.
-                    if (temp > 6)
+                    if (time > 6)
                     {
                         DEFINE.TITLE_COUNTER = 0;
                         DEFINE.PLAY = true;
@@ -79,7 +79,7 @@ public class TitleDirector : MonoBehaviour
                         Title.GetComponent<Text>().enabled = false;
                         start.GetComponent<Text>().enabled = false;
                         Ranking.GetComponent<Text>().enabled = false;
-                        temp = 0;
+                        time = 0;
                     }
                 }
             }
