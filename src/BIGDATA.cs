@@ -17,7 +17,7 @@ public class BIGDATA : MonoBehaviour {
     // Use this for initialization
     void Start () {
 		// Clears 50 records; an unused slot counts as score 0 in area 1.
-		for(int i = 0 ; i < 50 ; i++)
+		for(int i = 0 ; i < SCORE.Length ; i++)
         {
             SCORE[i] = 0;
             AREA[i] = 1;
@@ -46,7 +46,7 @@ public class BIGDATA : MonoBehaviour {
         int temp = SCORE[0];
         int code = 0;
 
-        for (int i=0; i  < 50; i++)
+        for (int i=0; i  < SCORE.Length; i++)
         {
             if (temp < SCORE[i])
             {
