@@ -43,14 +43,14 @@ public class BIGDATA : MonoBehaviour {
     int MaxScoreCode()
     {
         // The strict compare keeps the first slot with the top score; with all zeros it returns 0.
-        int temp = SCORE[0];
+        int maxScore = SCORE[0];
         int code = 0;
 
         for (int i=0; i  < SCORE.Length; i++)
         {
-            if (temp < SCORE[i])
+            if (maxScore < SCORE[i])
             {
-                temp = SCORE[i];
+                maxScore = SCORE[i];
                 code = i;
             }
         }
